@@ -1,0 +1,221 @@
+using System;
+using System.Web;
+using System.Web.Security;  //调用表单身份验证控制类
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Data;
+
+public partial class Admin_StudentManager : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        ScriptManager.RegisterClientScriptBlock(this, GetType(), "aa", "aa()", true);
+        if (Session["type"] == null)
+        {
+            Response.Redirect("/login.aspx");
+        }
+        ScriptManager.RegisterAsyncPostBackControl(ddlCollege);
+        ScriptManager.RegisterAsyncPostBackControl(ddlMajor);
+        ScriptManager.RegisterAsyncPostBackControl(ddlClass);
+        ScriptManager.RegisterAsyncPostBackControl(ddlStudentCollege);
+        ScriptManager.RegisterAsyncPostBackControl(ddlStudentMajor);
+        ScriptManager.RegisterAsyncPostBackControl(ddlEditCollege);
+        ScriptManager.RegisterAsyncPostBackControl(ddlMajor);
+    }
+
+    //gv上船DropDownList索引值变化
+
+    protected void gvStudent_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        gvStudent.DataSource = ObjectDataStudent;
+        ddlMajor.DataBind();
+    }
+    protected void ddlCollege_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        gvStudent.DataSource = ObjectDataStudent;
+        ddlMajor.DataBind();
+    }
+    protected void ddlMajor_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        gvStudent.DataSource = ObjectDataStudent;
+        ddlClass.DataBind();
+    }
+    protected void ddlClass_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        gvStudent.DataSource = ObjectDataStudent;
+    }
+
+    protected void btnDelete_Command(object sender, CommandEventArgs e)
+    {
+
+        string id=e.CommandArgument.ToString();
+        
+        DataSetTableAdapters.StudentTableAdapter saa = new DataSetTableAdapters.StudentTableAdapter();
+        saa.Delete(id);
+        gvStudent.DataSource = ObjectDataStudent;
+        gvStudent.DataBind();
+    }
+
+    protected void hbtnNewStudent_Click(object sender, EventArgs e)
+    {
+ 
+        DataSetTableAdapters.StudentTableAdapter stu = new DataSetTableAdapters.StudentTableAdapter();
+        
+        try
+        {
+            String pswmd = FormsAuthentication.HashPasswordForStoringInConfigFile(txtS_password.Text, "MD5");
+            pswmd = pswmd.ToLower();
+            stu.Insert(txtS_id.Text, pswmd, txtS_name.Text,
+                ddlsex.SelectedItem.Text, Convert.ToInt32(txtage.Text), ddlnation.SelectedItem.Text, ddlStudentCollege.SelectedItem.Value, ddlStudentCollege.SelectedItem.Text, ddlStudentMajor.SelectedItem.Value, ddlStudentMajor.SelectedItem.Text, ddlStudentClass.SelectedItem.Value, ddlStudentClass.SelectedItem.Text, 
+                txtStudentAdmission.Text, txtAddress.Text, ddlStudentPs.SelectedItem.Value, ddlStudentPs.SelectedItem.Text,
+                txtID_number.Text,
+                Convert.ToDouble(cerdit.Text),
+                Convert.ToInt32(txtFail_number.Text),
+                null,
+                null);
+            }
+        catch (Exception) {
+            ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "msg", "msg('添加失败！')", true);
+            return;
+        }
+
+
+        ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "msg", "msg('添加成功！')", true);
+        
+
+    }
+
+
+
+    protected void btnEdit_Command(object sender, CommandEventArgs e)
+    {
+         
+        string id = e.CommandArgument.ToString();
+
+        DataSetTableAdapters.StudentTableAdapter xs = new DataSetTableAdapters.StudentTableAdapter();
+        DataTable d = xs.GetDataByID(id);
+        DataRow m = d.Rows[0];
+         
+        ScriptManager.RegisterClientScriptBlock(this,GetType(), "showEdit", "showEdit('"+ JsArg(m["S_id"]) + "' , '"+ JsArg(m["S_name"]) + "' , '"+ JsArg(m["S_age"]) + "' , '" + JsArg(m["Admission"]) + "' , '" + JsArg(m["Address"]) + "' , '" + JsArg(m["ID_number"]) + "' , '" + JsArg(m["Has_cerdit"]) + "' , '" + JsArg(m["Fail_number"]) + "'  , '" + JsArg(m["C_id"])
+            + JsArg(m["M_id"]) + JsArg(m["Class_id"]) + JsArg(m["Ps_id"]) + "')", true);
+    }
+
+    private static string JsArg(object value)
+    {
+        return HttpUtility.JavaScriptStringEncode(value.ToString());
+    }
+
+    protected void btnNewStudent_Click(object sender, EventArgs e)
+    {
+        
+    }
+
+    //添加学生DropDownList索引值变化
+    protected void ddlStudentCollege_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        ddlStudentMajor.DataBind();
+    }
+
+    protected void ddlStudentMajor_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        ddlStudentClass.DataBind();
+    }
+
+
+    protected void hbtnEditStudent_Command(object sender, CommandEventArgs e)
+    {
+        string id = e.CommandArgument.ToString();
+
+        DataSetTableAdapters.StudentTableAdapter xs = new DataSetTableAdapters.StudentTableAdapter();
+        DataTable d = xs.GetDataByID(id);
+        DataRow m = d.Rows[0];
+
+        ScriptManager.RegisterClientScriptBlock(this, GetType(), "showEdit", "showEdit('" + JsArg(m["S_id"]) + "' , '" + JsArg(m["S_name"]) + "' , '" + JsArg(m["S_age"])  + "' , '" + JsArg(m["Address"]) + "' , '"  + JsArg(m["Admission"]) + "' , '" + JsArg(m["ID_number"]) + "' , '" + JsArg(m["Has_cerdit"]) + "' , '" + JsArg(m["Fail_number"]) + "'  , '" + JsArg(m["C_id"])
+            + JsArg(m["M_id"]) + JsArg(m["Class_id"]) + JsArg(m["Ps_id"]) + "')", true);
+
+    }
+
+    protected void Button_search_Click(object sender, EventArgs e)
+    {
+
+        string keyboard = Request.Form["keyboard"].ToString();
+        string classid = Request.Form["classid"].ToString();
+        if (classid.Equals("学号"))
+        {
+            DataSetTableAdapters.StudentTableAdapter asd = new DataSetTableAdapters.StudentTableAdapter();
+            DataTable es = asd.GetDataByS_id(keyboard);
+            gvStudent.DataSource = es;
+            gvStudent.DataBind();
+        }
+        else if (classid.Equals("姓名"))
+        {
+            DataSetTableAdapters.StudentTableAdapter asd = new DataSetTableAdapters.StudentTableAdapter();
+            DataTable es = asd.GetDataByStudentName(keyboard);
+            gvStudent.DataSource = es;
+            gvStudent.DataBind();
+        }
+
+    }
+
+    protected void ddlStudentClass_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        
+    }
+
+    protected void hbtnEdit_Command(object sender, CommandEventArgs e)
+    {
+        DataSetTableAdapters.StudentTableAdapter saa = new DataSetTableAdapters.StudentTableAdapter();
+
+        try
+        {
+            String pswmd = FormsAuthentication.HashPasswordForStoringInConfigFile(txtEditS_password.Text, "MD5");
+            pswmd = pswmd.ToLower();
+            saa.Update(pswmd, txtEditS_name.Text,
+                ddlEditS_sex.SelectedItem.Text, Convert.ToInt32(txtEditS_age.Text), ddlEditNation.SelectedItem.Text, ddlEditCollege.SelectedItem.Value, ddlEditCollege.SelectedItem.Text, ddlEditMajor.SelectedItem.Value, ddlEditMajor.SelectedItem.Text,
+                ddlEditClass.SelectedItem.Value, ddlEditClass.SelectedItem.Text, txtEditAdmission.Text,
+                txtEditAddress.Text, ddlEditPs.SelectedItem.Value, ddlEditPs.SelectedItem.Text,
+                txtEditID_number.Text,
+                Convert.ToDouble(txtEditHas_cerdit.Text),
+                Convert.ToInt32(txtEditFail_number.Text)
+                ,null,
+                null,
+                null);
+        }
+        catch (Exception)
+        {
+            ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "msg", "msg('修改失败！')", true);
+            return;
+        }
+
+
+        ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "msg", "msg('修改成功！')", true);
+
+    }
+
+    protected void Button_search_Click1(object sender, EventArgs e)
+    {
+        string keyboard = Request.Form["keyboard"].ToString();
+        string classid = Request.Form["classid"].ToString();
+        if (classid.Equals("学号"))
+        {
+            DataSetTableAdapters.StudentTableAdapter asd = new DataSetTableAdapters.StudentTableAdapter();
+            DataTable es = asd.GetDataByS_id(keyboard);
+            gvStudent.DataSource = es;
+            gvStudent.DataBind();
+        }
+        else if (classid.Equals("姓名"))
+        {
+            DataSetTableAdapters.StudentTableAdapter asd = new DataSetTableAdapters.StudentTableAdapter();
+            DataTable es = asd.GetDataByStudentName(keyboard);
+            gvStudent.DataSource = es;
+            gvStudent.DataBind();
+        }
+
+    }
+
+    protected void ddlClass_DataBound(object sender, EventArgs e)
+    {
+        gvStudent.DataSource = ObjectDataStudent;
+        gvStudent.DataBind();
+    }
+}
