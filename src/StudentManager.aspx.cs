@@ -43,6 +43,7 @@ public partial class Admin_StudentManager : System.Web.UI.Page
     protected void ddlClass_SelectedIndexChanged(object sender, EventArgs e)
     {
         gvStudent.DataSource = ObjectDataStudent;
+        gvStudent.DataBind();
     }
 
     protected void btnDelete_Command(object sender, CommandEventArgs e)
@@ -91,6 +92,7 @@ public partial class Admin_StudentManager : System.Web.UI.Page
     {
          
         string id = e.CommandArgument.ToString();
+        hbtnEdit.CommandArgument = id;
 
         DataSetTableAdapters.StudentTableAdapter xs = new DataSetTableAdapters.StudentTableAdapter();
         DataTable d = xs.GetDataByID(id);
@@ -179,7 +181,7 @@ public partial class Admin_StudentManager : System.Web.UI.Page
                 Convert.ToInt32(txtEditFail_number.Text)
                 ,null,
                 null,
-                null);
+                e.CommandArgument.ToString());
         }
         catch (Exception)
         {

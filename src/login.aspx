@@ -1,0 +1,6 @@
+<%-- 替身：代替大程序的登录页，不查账号密码，点“登录”即进入学生管理。 --%>
+<%@ Page Language="C#" %>
+<script runat="server">
+    void btnLogin_Click(object sender, EventArgs e) { Session["type"] = "admin"; Response.Redirect("StudentManager.aspx"); }
+</script>
+<form runat="server"><asp:Button ID="btnLogin" runat="server" Text="登录" OnClick="btnLogin_Click"/></form>
