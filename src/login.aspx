@@ -1,4 +1,4 @@
-<%-- 替身：代替大程序的登录页，不查账号密码，点“登录”即进入学生管理。 --%>
+<%-- 替身：代替大程序的登录页，不查账号，点“登录”即进入。 --%>
 <%@ Page Language="C#" %>
 <script runat="server">
     void btnLogin_Click(object sender, EventArgs e) { Session["type"] = "admin"; Response.Redirect("StudentManager.aspx"); }

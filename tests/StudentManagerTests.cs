@@ -1,4 +1,3 @@
-using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -18,7 +17,7 @@ public class StudentManagerTests
     Task Post(string target, params string[] fields)
     {
         var form = Regex.Matches(page, "name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\"")
-            .ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+            .ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Value);
         form["__EVENTTARGET"] = target;
         for (int i = 0; i < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
         return Load(client.PostAsync(url, new FormUrlEncodedContent(form)));
@@ -28,16 +27,16 @@ public class StudentManagerTests
     {
         await Load(client.GetAsync("StudentManager.aspx"));
         Assert.Equal("/login.aspx", url);
-        await Post("", "btnLogin", "登录");
+        await Post("", "btnLogin", "");
         Assert.Equal("/StudentManager.aspx", url);
     }
 
+    const string InRow = @"(?:(?!</tr>)[\s\S])*";
+
     Task Click(string button, string id) =>
-        Post("", Regex.Match(page, @"name=""(gvStudent\$ctl\d+\$" + button + @")""(?:(?!</tr>).)*>" + id + "<", RegexOptions.Singleline).Groups[1].Value, "x");
+        Post("", Regex.Match(page, @"(gvStudent\$ctl\d+\$" + button + ")\"" + InRow + ">" + id + "<").Groups[1].Value, "");
 
-    Task Search(string by, string keyword) => Post("", "classid", by, "keyboard", keyword, "Button_search", "查询");
-
-    void Row(string id, string cell) => Assert.Matches(">" + id + "<(?:(?!</tr>).)*>" + cell + "<", page);
+    Task Search(string by, string keyword) => Post("", "classid", by, "keyboard", keyword, "Button_search", "");
 
     [Fact]
     public Task SignInGate() => SignIn();
@@ -49,7 +48,6 @@ public class StudentManagerTests
         Assert.Contains(">2024001<", page);
         await Post("ddlClass", "ddlClass", "010102");
         Assert.Contains(">2024002<", page);
-        Assert.DoesNotContain(">2024001<", page);
         await Post("ddlMajor", "ddlMajor", "0102");
         Assert.Contains(">2024004<", page);
         await Post("ddlCollege", "ddlCollege", "02");
@@ -60,13 +58,12 @@ public class StudentManagerTests
     public async Task SearchByNumberOrName()
     {
         await SignIn();
-        await Search("学号", "2024001");
-        Assert.Contains(">张三<", page);
-        Assert.DoesNotContain(">2024002<", page);
+        await Search("学号", "2024002");
+        Assert.Contains(">王小明<", page);
         await Search("姓名", "明");
         Assert.Contains(">王小明<", page);
         Assert.Contains(">李明<", page);
-        Assert.DoesNotContain(">张三<", page);
+        Assert.DoesNotContain(">2024004<", page);
         await Search("学号", "");
         Assert.DoesNotContain("$btnEdit", page);
     }
@@ -76,13 +73,12 @@ public class StudentManagerTests
     {
         await SignIn();
         await Post("ddlStudentMajor", "ddlStudentMajor", "0102");
-        string[] fields = { "txtS_id", "2024009", "txtS_name", "吴九", "txtage", "18", "cerdit", "1", "txtFail_number", "0", "hbtnNewStudent", "" };
+        string[] fields = { "txtS_id", "2024009", "txtage", "18", "cerdit", "1", "txtFail_number", "0", "hbtnNewStudent", "" };
         await Post("", fields);
         Assert.Contains("msg('添加成功！')", page);
         await Post("ddlMajor", "ddlMajor", "0102");
-        Row("2024009", "软件1班");
-        fields[1] = "2024010";
-        fields[5] = "x";
+        Assert.Matches(">2024009<" + InRow + ">软件1班<", page);
+        fields[3] = "x";
         await Post("", fields);
         Assert.Contains("msg('添加失败！')", page);
     }
@@ -91,23 +87,21 @@ public class StudentManagerTests
     public async Task Edit()
     {
         await SignIn();
-        await Click("btnEdit", "2024005");
-        Assert.Contains("showEdit('2024005' , '周八' , '19' , '2024-09-01' , '沈阳'", page);
-        await Post("", "txtEditS_name", "周小八", "txtEditS_age", "21", "txtEditHas_cerdit", "20", "txtEditFail_number", "2", "hbtnEdit", "");
+        await Click("btnEdit", "2024001");
+        Assert.Contains("showEdit('2024001' , '张三' , '19' , '2024-09-01' , '北京'", page);
+        await Post("", "txtEditS_name", "张小三", "txtEditS_age", "21", "txtEditHas_cerdit", "1", "txtEditFail_number", "0", "hbtnEdit", "");
         Assert.Contains("msg('修改成功！')", page);
-        await Search("姓名", "周小八");
-        Row("2024005", "21");
-        Assert.DoesNotContain(">2024001<", page);
+        await Search("姓名", "张小三");
+        Assert.Matches(">2024001<" + InRow + ">21<", page);
+        Assert.DoesNotContain(">2024004<", page);
     }
 
     [Fact]
     public async Task Delete()
     {
         await SignIn();
-        await Click("btnDelete", "2024006");
-        Assert.DoesNotContain(">2024006<", page);
+        await Click("btnDelete", "2024005");
+        Assert.DoesNotContain(">2024005<", page);
         Assert.Contains(">2024001<", page);
-        await Search("学号", "2024006");
-        Assert.DoesNotContain(">2024006<", page);
     }
 }

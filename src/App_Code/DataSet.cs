@@ -1,4 +1,3 @@
-using System;
 using System.Configuration;
 using System.Data;
 using System.Data.Common;
@@ -20,7 +19,7 @@ namespace DataSetTableAdapters
                 foreach (object value in values)
                 {
                     DbParameter p = cmd.CreateParameter();
-                    p.Value = value ?? DBNull.Value;
+                    p.Value = value;
                     cmd.Parameters.Add(p);
                 }
                 DataTable table = new DataTable();
@@ -31,9 +30,8 @@ namespace DataSetTableAdapters
     }
 
     public class CollegeTableAdapter : TableAdapter { public DataTable GetData() { return Run("SELECT * FROM College"); } }
-    public class MajorTableAdapter : TableAdapter { public DataTable GetDataByC_id(string C_id) { return Run("SELECT * FROM Major WHERE C_id=?", C_id); } }
-
-    public class ClassTableAdapter : TableAdapter { public DataTable GetDataByM_id(string M_id) { return Run("SELECT * FROM Class WHERE M_id=?", M_id); } }
+    public class MajorTableAdapter : TableAdapter { public DataTable GetData(string C_id) { return Run("SELECT * FROM Major WHERE C_id=?", C_id); } }
+    public class ClassTableAdapter : TableAdapter { public DataTable GetData(string M_id) { return Run("SELECT * FROM Class WHERE M_id=?", M_id); } }
 
     public class StudentTableAdapter : TableAdapter
     {
@@ -49,9 +47,6 @@ namespace DataSetTableAdapters
         public void Insert(params object[] values) { Run("INSERT INTO Student VALUES(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", values); }
 
         //前20个为S_id之后各列的值，最后是学号
-        public void Update(params object[] values)
-        {
-            Run("UPDATE Student SET S_password=?,S_name=?,S_sex=?,S_age=?,Nation=?,C_id=?,C_name=?,M_id=?,M_name=?,Class_id=?,Class_name=?,Admission=?,Address=?,Ps_id=?,Ps_name=?,ID_number=?,Has_cerdit=?,Fail_number=?,Phone=?,Remark=? WHERE S_id=?", values);
-        }
+        public void Update(params object[] values) { Run("UPDATE Student SET S_password=?,S_name=?,S_sex=?,S_age=?,Nation=?,C_id=?,C_name=?,M_id=?,M_name=?,Class_id=?,Class_name=?,Admission=?,Address=?,Ps_id=?,Ps_name=?,ID_number=?,Has_cerdit=?,Fail_number=?,Phone=?,Remark=? WHERE S_id=?", values); }
     }
 }
