@@ -1,5 +1,5 @@
 <%@ Page Language="C#" CodeFile="StudentManager.aspx.cs" Inherits="Admin_StudentManager" %>
-<html><head><title>学生管理</title>
+<html><head><meta charset="utf-8"><title>学生管理</title>
 <script>
 function aa() {}
 function msg(text) { alert(text); }
@@ -12,15 +12,15 @@ function showEdit(id) {
 <body><form runat="server">
 <asp:ScriptManager ID="ScriptManager" runat="server"/>
 <asp:ObjectDataSource ID="odsCollege" runat="server" TypeName="DataSetTableAdapters.CollegeTableAdapter" SelectMethod="GetData"/>
+<select name="classid"><option>学号</option><option>姓名</option></select><input name="keyboard"/>
 <asp:UpdatePanel runat="server"><ContentTemplate>
+<asp:Button ID="Button_search" runat="server" Text="查询" OnClick="Button_search_Click"/>
 <asp:DropDownList ID="ddlCollege" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlCollege_SelectedIndexChanged" DataSourceID="odsCollege" DataTextField="C_name" DataValueField="C_id"/>
 <asp:DropDownList ID="ddlMajor" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlMajor_SelectedIndexChanged" DataSourceID="odsMajor" DataTextField="M_name" DataValueField="M_id"/>
 <asp:DropDownList ID="ddlClass" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlClass_SelectedIndexChanged" OnDataBound="ddlClass_DataBound" DataSourceID="odsClass" DataTextField="Class_name" DataValueField="Class_id"/>
 <asp:ObjectDataSource ID="odsMajor" runat="server" TypeName="DataSetTableAdapters.MajorTableAdapter" SelectMethod="GetData"><SelectParameters><asp:ControlParameter Name="C_id" ControlID="ddlCollege"/></SelectParameters></asp:ObjectDataSource>
 <asp:ObjectDataSource ID="odsClass" runat="server" TypeName="DataSetTableAdapters.ClassTableAdapter" SelectMethod="GetData"><SelectParameters><asp:ControlParameter Name="M_id" ControlID="ddlMajor"/></SelectParameters></asp:ObjectDataSource>
 <asp:ObjectDataSource ID="ObjectDataStudent" runat="server" TypeName="DataSetTableAdapters.StudentTableAdapter" SelectMethod="GetDataByClass_id"><SelectParameters><asp:ControlParameter Name="Class_id" ControlID="ddlClass"/></SelectParameters></asp:ObjectDataSource>
-<select name="classid"><option>学号</option><option>姓名</option></select><input name="keyboard"/>
-<asp:Button ID="Button_search" runat="server" Text="查询" OnClick="Button_search_Click"/>
 <asp:GridView ID="gvStudent" runat="server"><Columns><asp:TemplateField><ItemTemplate>
 <asp:Button ID="btnEdit" runat="server" Text="修改" CommandArgument='<%# Eval("S_id") %>' OnCommand="btnEdit_Command"/>
 <asp:Button ID="btnDelete" runat="server" Text="删除" CommandArgument='<%# Eval("S_id") %>' OnCommand="btnDelete_Command"/>
@@ -42,7 +42,7 @@ function showEdit(id) {
 <asp:DropDownList ID="ddlEditS_sex" runat="server"><asp:ListItem Text="男"/><asp:ListItem Text="女"/></asp:DropDownList>
 年龄<asp:TextBox ID="txtEditS_age" runat="server"/>
 <asp:DropDownList ID="ddlEditNation" runat="server"><asp:ListItem Text="汉族"/><asp:ListItem Text="回族"/></asp:DropDownList>
-<asp:DropDownList ID="ddlEditCollege" runat="server" AutoPostBack="true" DataSourceID="odsCollege" DataTextField="C_name" DataValueField="C_id"/>
+<asp:DropDownList ID="ddlEditCollege" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlEditCollege_SelectedIndexChanged" DataSourceID="odsCollege" DataTextField="C_name" DataValueField="C_id"/>
 <asp:DropDownList ID="ddlEditMajor" runat="server" AutoPostBack="true" DataSourceID="odsEditMajor" DataTextField="M_name" DataValueField="M_id"/>
 <asp:DropDownList ID="ddlEditClass" runat="server" DataSourceID="odsEditClass" DataTextField="Class_name" DataValueField="Class_id"/>
 <asp:ObjectDataSource ID="odsEditMajor" runat="server" TypeName="DataSetTableAdapters.MajorTableAdapter" SelectMethod="GetData"><SelectParameters><asp:ControlParameter Name="C_id" ControlID="ddlEditCollege"/></SelectParameters></asp:ObjectDataSource>

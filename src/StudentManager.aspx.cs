@@ -123,6 +123,11 @@ public partial class Admin_StudentManager : System.Web.UI.Page
         ddlStudentClass.DataBind();
     }
 
+    protected void ddlEditCollege_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        ddlEditMajor.DataBind();
+    }
+
 
     protected void hbtnEditStudent_Command(object sender, CommandEventArgs e)
     {

@@ -1,7 +1,6 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Posts back to the running site as a browser does.
 public class StudentManagerTests
 {
     readonly HttpClient client = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:8080/") };
@@ -16,7 +15,7 @@ public class StudentManagerTests
 
     Task Post(string target, params string[] fields)
     {
-        var form = Regex.Matches(page, "name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\"")
+        var form = Regex.Matches(page, "(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)")
             .ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Value);
         form["__EVENTTARGET"] = target;
         for (int i = 0; i < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
