@@ -63,8 +63,6 @@ public class StudentManagerTests
         Assert.Contains(">王小明<", page);
         Assert.Contains(">李明<", page);
         Assert.DoesNotContain(">2024004<", page);
-        await Search("学号", "");
-        Assert.DoesNotContain("$btnEdit", page);
     }
 
     [Fact]

@@ -6,7 +6,6 @@ namespace DataSetTableAdapters
 {
     public class TableAdapter
     {
-        //values依次填入各个?
         protected static DataTable Run(string sql, params object[] values)
         {
             ConnectionStringSettings setting = ConfigurationManager.ConnectionStrings["Student"];
@@ -46,7 +45,6 @@ namespace DataSetTableAdapters
 
         public void Insert(params object[] values) { Run("INSERT INTO Student VALUES(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", values); }
 
-        //最后一个值是学号
         public void Update(params object[] values) { Run("UPDATE Student SET S_password=?,S_name=?,S_sex=?,S_age=?,Nation=?,C_id=?,C_name=?,M_id=?,M_name=?,Class_id=?,Class_name=?,Admission=?,Address=?,Ps_id=?,Ps_name=?,ID_number=?,Has_cerdit=?,Fail_number=?,Phone=?,Remark=? WHERE S_id=?", values); }
     }
 }
