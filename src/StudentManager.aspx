@@ -3,10 +3,19 @@
 <script>
 function aa() {}
 function msg(text) { alert(text); }
+var edit = [''];
 function showEdit(id) {
     var f = 'S_name S_age Admission Address ID_number Has_cerdit Fail_number'.split(' ');
-    document.getElementById('editId').innerHTML = id;
     for (var i = 0; i < 7; i++) document.getElementById('txtEdit' + f[i]).value = arguments[i + 1];
+    edit = [].slice.call(arguments);
+}
+//回发取回下一级列表后再选
+function pageLoad() {
+    document.getElementById('editId').innerHTML = edit[0];
+    while (edit.length > 8) {
+        var s = document.getElementById('ddlEdit' + 'Ps Class Major College'.split(' ')[edit.length - 9]), v = edit.splice(8, 1)[0];
+        if (s.value != v) { s.value = v; if (s.onchange) return s.onchange(); }
+    }
 }
 </script></head>
 <body><form runat="server">

@@ -99,7 +99,7 @@ public partial class Admin_StudentManager : System.Web.UI.Page
         DataRow m = d.Rows[0];
          
         ScriptManager.RegisterClientScriptBlock(this,GetType(), "showEdit", "showEdit('"+ JsArg(m["S_id"]) + "' , '"+ JsArg(m["S_name"]) + "' , '"+ JsArg(m["S_age"]) + "' , '" + JsArg(m["Admission"]) + "' , '" + JsArg(m["Address"]) + "' , '" + JsArg(m["ID_number"]) + "' , '" + JsArg(m["Has_cerdit"]) + "' , '" + JsArg(m["Fail_number"]) + "'  , '" + JsArg(m["C_id"])
-            + JsArg(m["M_id"]) + JsArg(m["Class_id"]) + JsArg(m["Ps_id"]) + "')", true);
+            + "' , '" + JsArg(m["M_id"]) + "' , '" + JsArg(m["Class_id"]) + "' , '" + JsArg(m["Ps_id"]) + "')", true);
     }
 
     private static string JsArg(object value)
@@ -137,8 +137,8 @@ public partial class Admin_StudentManager : System.Web.UI.Page
         DataTable d = xs.GetDataByID(id);
         DataRow m = d.Rows[0];
 
-        ScriptManager.RegisterClientScriptBlock(this, GetType(), "showEdit", "showEdit('" + JsArg(m["S_id"]) + "' , '" + JsArg(m["S_name"]) + "' , '" + JsArg(m["S_age"])  + "' , '" + JsArg(m["Address"]) + "' , '"  + JsArg(m["Admission"]) + "' , '" + JsArg(m["ID_number"]) + "' , '" + JsArg(m["Has_cerdit"]) + "' , '" + JsArg(m["Fail_number"]) + "'  , '" + JsArg(m["C_id"])
-            + JsArg(m["M_id"]) + JsArg(m["Class_id"]) + JsArg(m["Ps_id"]) + "')", true);
+        ScriptManager.RegisterClientScriptBlock(this, GetType(), "showEdit", "showEdit('" + JsArg(m["S_id"]) + "' , '" + JsArg(m["S_name"]) + "' , '" + JsArg(m["S_age"])  + "' , '" + JsArg(m["Admission"]) + "' , '"  + JsArg(m["Address"]) + "' , '" + JsArg(m["ID_number"]) + "' , '" + JsArg(m["Has_cerdit"]) + "' , '" + JsArg(m["Fail_number"]) + "'  , '" + JsArg(m["C_id"])
+            + "' , '" + JsArg(m["M_id"]) + "' , '" + JsArg(m["Class_id"]) + "' , '" + JsArg(m["Ps_id"]) + "')", true);
 
     }
 

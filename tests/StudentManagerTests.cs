@@ -85,7 +85,7 @@ public class StudentManagerTests
     {
         await SignIn();
         await Click("btnEdit", "2024001");
-        Assert.Contains("showEdit('2024001' , '张三' , '19' , '2024-09-01' , '北京'", page);
+        Assert.Contains("showEdit('2024001' , '张三' , '19' , '2024-09-01' , '北京' , '' , '30' , '0'  , '01' , '0101' , '010101' , '02')", page);
         await Post("", "txtEditS_name", "张小三", "txtEditS_age", "21", "txtEditHas_cerdit", "1", "txtEditFail_number", "0", "hbtnEdit", "");
         Assert.Contains("msg('修改成功！')", page);
         await Search("姓名", "张小三");
