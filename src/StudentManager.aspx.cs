@@ -51,8 +51,8 @@ public partial class Admin_StudentManager : System.Web.UI.Page
 
         string id=e.CommandArgument.ToString();
         
-        DataSetTableAdapters.StudentTableAdapter saa = new DataSetTableAdapters.StudentTableAdapter();
-        saa.Delete(id);
+        DataSetTableAdapters.StudentTableAdapter adapter = new DataSetTableAdapters.StudentTableAdapter();
+        adapter.Delete(id);
         gvStudent.DataSource = ObjectDataStudent;
         gvStudent.DataBind();
     }
@@ -60,13 +60,13 @@ public partial class Admin_StudentManager : System.Web.UI.Page
     protected void hbtnNewStudent_Click(object sender, EventArgs e)
     {
  
-        DataSetTableAdapters.StudentTableAdapter stu = new DataSetTableAdapters.StudentTableAdapter();
+        DataSetTableAdapters.StudentTableAdapter adapter = new DataSetTableAdapters.StudentTableAdapter();
         
         try
         {
             String pswmd = FormsAuthentication.HashPasswordForStoringInConfigFile(txtS_password.Text, "MD5");
             pswmd = pswmd.ToLower();
-            stu.Insert(txtS_id.Text, pswmd, txtS_name.Text,
+            adapter.Insert(txtS_id.Text, pswmd, txtS_name.Text,
                 ddlsex.SelectedItem.Text, Convert.ToInt32(txtage.Text), ddlnation.SelectedItem.Text, ddlStudentCollege.SelectedItem.Value, ddlStudentCollege.SelectedItem.Text, ddlStudentMajor.SelectedItem.Value, ddlStudentMajor.SelectedItem.Text, ddlStudentClass.SelectedItem.Value, ddlStudentClass.SelectedItem.Text, 
                 txtStudentAdmission.Text, txtAddress.Text, ddlStudentPs.SelectedItem.Value, ddlStudentPs.SelectedItem.Text,
                 txtID_number.Text,
@@ -94,12 +94,11 @@ public partial class Admin_StudentManager : System.Web.UI.Page
         string id = e.CommandArgument.ToString();
         hbtnEdit.CommandArgument = id;
 
-        DataSetTableAdapters.StudentTableAdapter xs = new DataSetTableAdapters.StudentTableAdapter();
-        DataTable d = xs.GetDataByID(id);
-        DataRow m = d.Rows[0];
+        DataSetTableAdapters.StudentTableAdapter adapter = new DataSetTableAdapters.StudentTableAdapter();
+        DataRow row = adapter.GetDataByID(id).Rows[0];
          
-        ScriptManager.RegisterClientScriptBlock(this,GetType(), "showEdit", "showEdit('"+ JsArg(m["S_id"]) + "' , '"+ JsArg(m["S_name"]) + "' , '"+ JsArg(m["S_age"]) + "' , '" + JsArg(m["Admission"]) + "' , '" + JsArg(m["Address"]) + "' , '" + JsArg(m["ID_number"]) + "' , '" + JsArg(m["Has_cerdit"]) + "' , '" + JsArg(m["Fail_number"]) + "'  , '" + JsArg(m["C_id"])
-            + "' , '" + JsArg(m["M_id"]) + "' , '" + JsArg(m["Class_id"]) + "' , '" + JsArg(m["Ps_id"]) + "')", true);
+        ScriptManager.RegisterClientScriptBlock(this,GetType(), "showEdit", "showEdit('"+ JsArg(row["S_id"]) + "' , '"+ JsArg(row["S_name"]) + "' , '"+ JsArg(row["S_age"]) + "' , '" + JsArg(row["Admission"]) + "' , '" + JsArg(row["Address"]) + "' , '" + JsArg(row["ID_number"]) + "' , '" + JsArg(row["Has_cerdit"]) + "' , '" + JsArg(row["Fail_number"]) + "'  , '" + JsArg(row["C_id"])
+            + "' , '" + JsArg(row["M_id"]) + "' , '" + JsArg(row["Class_id"]) + "' , '" + JsArg(row["Ps_id"]) + "')", true);
     }
 
     private static string JsArg(object value)
@@ -133,32 +132,29 @@ public partial class Admin_StudentManager : System.Web.UI.Page
     {
         string id = e.CommandArgument.ToString();
 
-        DataSetTableAdapters.StudentTableAdapter xs = new DataSetTableAdapters.StudentTableAdapter();
-        DataTable d = xs.GetDataByID(id);
-        DataRow m = d.Rows[0];
+        DataSetTableAdapters.StudentTableAdapter adapter = new DataSetTableAdapters.StudentTableAdapter();
+        DataRow row = adapter.GetDataByID(id).Rows[0];
 
-        ScriptManager.RegisterClientScriptBlock(this, GetType(), "showEdit", "showEdit('" + JsArg(m["S_id"]) + "' , '" + JsArg(m["S_name"]) + "' , '" + JsArg(m["S_age"])  + "' , '" + JsArg(m["Admission"]) + "' , '"  + JsArg(m["Address"]) + "' , '" + JsArg(m["ID_number"]) + "' , '" + JsArg(m["Has_cerdit"]) + "' , '" + JsArg(m["Fail_number"]) + "'  , '" + JsArg(m["C_id"])
-            + "' , '" + JsArg(m["M_id"]) + "' , '" + JsArg(m["Class_id"]) + "' , '" + JsArg(m["Ps_id"]) + "')", true);
+        ScriptManager.RegisterClientScriptBlock(this, GetType(), "showEdit", "showEdit('" + JsArg(row["S_id"]) + "' , '" + JsArg(row["S_name"]) + "' , '" + JsArg(row["S_age"])  + "' , '" + JsArg(row["Admission"]) + "' , '"  + JsArg(row["Address"]) + "' , '" + JsArg(row["ID_number"]) + "' , '" + JsArg(row["Has_cerdit"]) + "' , '" + JsArg(row["Fail_number"]) + "'  , '" + JsArg(row["C_id"])
+            + "' , '" + JsArg(row["M_id"]) + "' , '" + JsArg(row["Class_id"]) + "' , '" + JsArg(row["Ps_id"]) + "')", true);
 
     }
 
     protected void Button_search_Click(object sender, EventArgs e)
     {
 
-        string keyboard = Request.Form["keyboard"].ToString();
-        string classid = Request.Form["classid"].ToString();
+        string keyboard = Request.Form["keyboard"];
+        string classid = Request.Form["classid"];
         if (classid.Equals("学号"))
         {
-            DataSetTableAdapters.StudentTableAdapter asd = new DataSetTableAdapters.StudentTableAdapter();
-            DataTable es = asd.GetDataByS_id(keyboard);
-            gvStudent.DataSource = es;
+            DataSetTableAdapters.StudentTableAdapter adapter = new DataSetTableAdapters.StudentTableAdapter();
+            gvStudent.DataSource = adapter.GetDataByS_id(keyboard);
             gvStudent.DataBind();
         }
         else if (classid.Equals("姓名"))
         {
-            DataSetTableAdapters.StudentTableAdapter asd = new DataSetTableAdapters.StudentTableAdapter();
-            DataTable es = asd.GetDataByStudentName(keyboard);
-            gvStudent.DataSource = es;
+            DataSetTableAdapters.StudentTableAdapter adapter = new DataSetTableAdapters.StudentTableAdapter();
+            gvStudent.DataSource = adapter.GetDataByStudentName(keyboard);
             gvStudent.DataBind();
         }
 
@@ -171,13 +167,13 @@ public partial class Admin_StudentManager : System.Web.UI.Page
 
     protected void hbtnEdit_Command(object sender, CommandEventArgs e)
     {
-        DataSetTableAdapters.StudentTableAdapter saa = new DataSetTableAdapters.StudentTableAdapter();
+        DataSetTableAdapters.StudentTableAdapter adapter = new DataSetTableAdapters.StudentTableAdapter();
 
         try
         {
             String pswmd = FormsAuthentication.HashPasswordForStoringInConfigFile(txtEditS_password.Text, "MD5");
             pswmd = pswmd.ToLower();
-            saa.Update(pswmd, txtEditS_name.Text,
+            adapter.Update(pswmd, txtEditS_name.Text,
                 ddlEditS_sex.SelectedItem.Text, Convert.ToInt32(txtEditS_age.Text), ddlEditNation.SelectedItem.Text, ddlEditCollege.SelectedItem.Value, ddlEditCollege.SelectedItem.Text, ddlEditMajor.SelectedItem.Value, ddlEditMajor.SelectedItem.Text,
                 ddlEditClass.SelectedItem.Value, ddlEditClass.SelectedItem.Text, txtEditAdmission.Text,
                 txtEditAddress.Text, ddlEditPs.SelectedItem.Value, ddlEditPs.SelectedItem.Text,
@@ -201,20 +197,18 @@ public partial class Admin_StudentManager : System.Web.UI.Page
 
     protected void Button_search_Click1(object sender, EventArgs e)
     {
-        string keyboard = Request.Form["keyboard"].ToString();
-        string classid = Request.Form["classid"].ToString();
+        string keyboard = Request.Form["keyboard"];
+        string classid = Request.Form["classid"];
         if (classid.Equals("学号"))
         {
-            DataSetTableAdapters.StudentTableAdapter asd = new DataSetTableAdapters.StudentTableAdapter();
-            DataTable es = asd.GetDataByS_id(keyboard);
-            gvStudent.DataSource = es;
+            DataSetTableAdapters.StudentTableAdapter adapter = new DataSetTableAdapters.StudentTableAdapter();
+            gvStudent.DataSource = adapter.GetDataByS_id(keyboard);
             gvStudent.DataBind();
         }
         else if (classid.Equals("姓名"))
         {
-            DataSetTableAdapters.StudentTableAdapter asd = new DataSetTableAdapters.StudentTableAdapter();
-            DataTable es = asd.GetDataByStudentName(keyboard);
-            gvStudent.DataSource = es;
+            DataSetTableAdapters.StudentTableAdapter adapter = new DataSetTableAdapters.StudentTableAdapter();
+            gvStudent.DataSource = adapter.GetDataByStudentName(keyboard);
             gvStudent.DataBind();
         }
 
